@@ -1,0 +1,39 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+public class closeotomatisdalam : MonoBehaviour {
+    Text text;
+    public float berapadetik;
+    float berapadetiksave;
+    public GameObject objeknya;
+    public bool TEXTUI;
+    void OnEnable()
+    {
+        berapadetiksave = berapadetik;
+        if (TEXTUI)
+        {
+            text = GetComponent<Text>();
+        }
+    }
+    void Update()
+    {
+        StartCoroutine("mulaiberkurang");
+        if (TEXTUI)
+        {
+            text.text = "CLOSE IN " + berapadetik + " second";
+        }
+        if(berapadetik == 0)
+        { 
+            berapadetik = berapadetiksave;
+            objeknya.SetActive(false);
+        }
+    }
+    IEnumerator mulaiberkurang()
+    {
+        yield return new WaitForSeconds(1);
+        berapadetik--;
+        
+        StopCoroutine("mulaiberkurang");
+    }
+}
