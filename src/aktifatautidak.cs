@@ -33,6 +33,7 @@ public class aktifatautidak : MonoBehaviour {
 		saveaktifatautidak = 0;
 		
 		saveaktifatautidak = PlayerPrefs.GetInt("saveaktifatautidak", saveaktifatautidak);
+		bisamain = string.Empty;
 	}
 
 
