@@ -139,6 +139,7 @@ public class clicktoloadinterstitial : MonoBehaviour {
 
 	public void KLIKTAMPIL()
 	{
+		AdmobVNTIS_Interstitial._showInterstitialImmediately();
 	}
 
    public  void MULAISEARCH()
