@@ -33,7 +33,6 @@ public abstract class Game : IDisposable
         Console.SetOut(output);
         Application.identifier = "com.example.test";
         Scenes.Register(host);
-        NewRun();
     }
 
     async Task Serve()
@@ -48,12 +47,21 @@ public abstract class Game : IDisposable
         }
     }
 
-    // The scripts' static fields as a new start of the game finds them; the saved prefs stay.
-    protected static void NewRun()
+    // A new start of the game at the scene: the scripts' static fields as a start finds them; the saved prefs stay.
+    protected static void NewRun(string scene)
     {
         foreach (var type in typeof(scorelevel).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(MonoBehaviour))))
             foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+        Player.Play(scene);
+    }
+
+    // What the stand-ins printed since the last call.
+    protected string Said()
+    {
+        var said = output.ToString();
+        output.GetStringBuilder().Clear();
+        return said;
     }
 
     protected static void Load(string scene)

@@ -29,9 +29,10 @@ namespace UnityEngine
         }
 
         public bool isDone => request.IsCompleted;
-        public string text => isDone ? request.Result.text : "";
+        // Reading the answer waits for it, so runs are repeatable.
+        public string text => request.Result.text;
         public string data => text;
-        public string error => isDone ? request.Result.error : null;
+        public string error => request.Result.error;
         internal void Wait() => request.Wait();
     }
 
