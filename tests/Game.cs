@@ -19,6 +19,7 @@ public abstract class Game : IDisposable
     readonly HttpListener listener = new HttpListener();
     protected readonly Dictionary<string, string> answers = new Dictionary<string, string>();
     protected readonly StringWriter output = new StringWriter();
+    readonly string prefs = Path.GetTempFileName();
 
     protected Game()
     {
@@ -29,7 +30,7 @@ public abstract class Game : IDisposable
         listener.Prefixes.Add(host + "/");
         listener.Start();
         Task.Run(Serve);
-        Environment.SetEnvironmentVariable("PLAYERPREFS", Path.GetTempFileName());
+        Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
         Console.SetOut(output);
         Application.identifier = "com.example.test";
         Scenes.Register(host);
@@ -73,5 +74,9 @@ public abstract class Game : IDisposable
     protected static GameObject Find(string name) => GameObject.Find(name);
     protected static void Tap(string name, string method = "OnMouseDown") => Find(name).SendMessage(method);
 
-    public void Dispose() => listener.Close();
+    public void Dispose()
+    {
+        listener.Close();
+        File.Delete(prefs);
+    }
 }
