@@ -8,9 +8,11 @@ public class closeotomatisdalam : MonoBehaviour {
     float berapadetiksave;
     public GameObject objeknya;
     public bool TEXTUI;
+    bool berkurang;
     void OnEnable()
     {
         berapadetiksave = berapadetik;
+        berkurang = false;
         if (TEXTUI)
         {
             text = GetComponent<Text>();
@@ -18,7 +20,11 @@ public class closeotomatisdalam : MonoBehaviour {
     }
     void Update()
     {
-        StartCoroutine("mulaiberkurang");
+        if (!berkurang)
+        {
+            berkurang = true;
+            StartCoroutine("mulaiberkurang");
+        }
         if (TEXTUI)
         {
             text.text = "CLOSE IN " + berapadetik + " second";
@@ -33,6 +39,7 @@ public class closeotomatisdalam : MonoBehaviour {
     {
         yield return new WaitForSeconds(1);
         berapadetik--;
+        berkurang = false;
         
         StopCoroutine("mulaiberkurang");
     }

@@ -231,12 +231,16 @@ public class JobTests : Game
     {
         NewRun("menu");
         Player.Run(0.05f);
-        var text = Find("Popup").GetComponent<Text>();
+        var popup = Find("Popup");
+        var text = popup.GetComponent<Text>();
         Assert.Equal("CLOSE IN 5 second", text.text);
         Player.Run(1.05f);
         Assert.Equal("CLOSE IN 4 second", text.text);
         Player.Run(4.1f);
         Assert.Null(Find("Popup"));
+        popup.SetActive(true);
+        Player.Run(1.1f);
+        Assert.Equal("CLOSE IN 4 second", text.text);
     }
 
     [Fact]

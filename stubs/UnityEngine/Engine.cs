@@ -97,7 +97,8 @@ namespace UnityEngine
             Player.StartRoutine(this, methodName, (IEnumerator)GetType().GetMethod(methodName, Flags).Invoke(this, null));
 
         public void StartCoroutine(IEnumerator routine) => Player.StartRoutine(this, null, routine);
-        public void StopCoroutine(string methodName) => Player.Stop(r => r.owner == this && r.name == methodName);
+        // As documented: the first coroutine of that name that this behaviour started and that still runs.
+        public void StopCoroutine(string methodName) => Player.Stop(r => r.owner == this && r.name == methodName, 1);
         public void StopCoroutine(IEnumerator routine) => Player.Stop(r => r.routine == routine);
     }
 
@@ -194,9 +195,9 @@ namespace UnityEngine
             Step(r);
         }
 
-        internal static void Stop(Func<Routine, bool> which)
+        internal static void Stop(Func<Routine, bool> which, int most = int.MaxValue)
         {
-            foreach (var r in routines.Where(which).ToList()) r.stopped = routines.Remove(r);
+            foreach (var r in routines.Where(which).Take(most).ToList()) r.stopped = routines.Remove(r);
         }
 
         static bool Ready(Routine r)
