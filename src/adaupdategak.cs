@@ -40,11 +40,12 @@ public class adaupdategak : MonoBehaviour {
 		if (www.error != null)
 		{
 			StartCoroutine(GetTextFromWWW());
+			yield break;
 		}
 		else{
 		scoreonline = www.text;
 		}
-		// Because createdURL is static, the first completed fetch of the app's run only starts one
+		// Because createdURL is static, the first answered fetch of the app's run only starts one
 		// more fetch; a later non-empty result starts the hide timer.
 		if (!createdURL)
 		{

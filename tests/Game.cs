@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -13,11 +14,13 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test is a fresh run of the game, with its own saved prefs, its own web host answering from `answers`
-// (any other address gets 404) and the output of the stand-ins caught in `output`.
+// (any other address gets 404; with answerOnce, each answer once), the paths it was asked in `asked`, and the output of the stand-ins caught in `output`.
 public abstract class Game : IDisposable
 {
     readonly HttpListener listener = new HttpListener();
     protected readonly Dictionary<string, string> answers = new Dictionary<string, string>();
+    protected readonly ConcurrentQueue<string> asked = new ConcurrentQueue<string>();
+    protected bool answerOnce;
     protected readonly StringWriter output = new StringWriter();
     readonly string prefs = Path.GetTempFileName();
 
@@ -41,7 +44,10 @@ public abstract class Game : IDisposable
         while (true)
         {
             var context = await listener.GetContextAsync();
-            var found = answers.TryGetValue(context.Request.Url.AbsolutePath.TrimStart('/'), out var body);
+            var path = context.Request.Url.AbsolutePath.TrimStart('/');
+            asked.Enqueue(path);
+            var found = answers.TryGetValue(path, out var body);
+            if (found && answerOnce) answers.Remove(path);
             context.Response.StatusCode = found ? 200 : 404;
             if (found) await context.Response.OutputStream.WriteAsync(Encoding.UTF8.GetBytes(body));
             context.Response.Close();

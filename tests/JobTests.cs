@@ -68,6 +68,11 @@ public class JobTests : Game
         Assert.NotNull(Find("News"));
         Player.Run(0.2f);
         Assert.Null(Find("News"));
+        answerOnce = true;
+        asked.Clear();
+        NewRun("menu");
+        Player.Run(0.1f);
+        Assert.InRange(asked.Count(p => p == "update.txt"), 3, 7);
     }
 
     [Fact]
