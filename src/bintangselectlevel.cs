@@ -106,7 +106,7 @@ public class bintangselectlevel : MonoBehaviour {
             AdmobMIRETRA_Interstitial._showInterstitialImmediately();
      
         }
-        if (selectlevelsementara == 1)
+        else if (selectlevelsementara == 1)
         {
             FADEOUTBLACK.SetActive(true);
             StartCoroutine("ganti");
