@@ -14,7 +14,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test is a fresh run of the game, with its own saved prefs, its own web host answering from `answers`
-// (any other address gets 404; with answerOnce, each answer once), the paths it was asked in `asked`, and the output of the stand-ins caught in `output`.
+// (any other address gets 404; with answerOnce, each answer once) and noting the paths it is asked in `asked`,
+// and the output of the stand-ins caught in `output`.
 public abstract class Game : IDisposable
 {
     readonly HttpListener listener = new HttpListener();
