@@ -11,6 +11,6 @@ public class Toast {
     public static int LENGTH_LONG = 1;
     
     public static void showText(string message,int duration) {
-        AndroidJavaObject currentActivity = new AndroidJavaObject("admob.admob",message,duration);
+        new AndroidJavaObject("admob.admob",message,duration);
     }
 }
