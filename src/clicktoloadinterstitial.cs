@@ -126,7 +126,7 @@ public class clicktoloadinterstitial : MonoBehaviour {
 		else if(www.isDone)
 		{
 			url4 = www.data;
-			AdmobVNTIS_Interstitial ins = AdmobVNTIS_Interstitial._get();
+			AdmobVNTIS_Interstitial._get();
 			Toast.showText("SUDAH DONE",  Toast.LENGTH_SHORT);
 		}
 		else
